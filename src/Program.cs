@@ -22,7 +22,7 @@ namespace ConsoleApp1
                     client.Headers.Add("a", "a");
                     try
                     {
-                        client.DownloadFile(new Uri("https://github.com/renmelix/1CtoVicon/raw/main/ConsoleApp1.exe"), "temp_ConsoleApp1");
+                        client.DownloadFile(new Uri(Environment.GetEnvironmentVariable("UPDATE_URL") ?? "https://github.com/renmelix/1CtoVicon/raw/main/ConsoleApp1.exe"), "temp_ConsoleApp1");
                         download_Completed();
                     }
                     catch (Exception ex)
