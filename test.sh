@@ -10,7 +10,7 @@ t() { if eval "$2"; then p=$((p+1)); else f=$((f+1)); echo "FAIL: $1"; cat out; 
 run n
 t quit 'grep -qx a out && grep -qx b out && grep -q "y/Y to update" out && [ ! -e temp_ConsoleApp1 ]'
 run 'Y\n\n' none
-t 404 'grep -q WebException out && grep -q update! out && cmp -s ConsoleApp1.exe $b/ConsoleApp1.exe'
+t 404 'grep -q WebException out && ! grep -q update! out && cmp -s ConsoleApp1.exe $b/ConsoleApp1.exe'
 run y ConsoleApp1.exe 'timeout 9 sh -c "while [ -e temp_ConsoleApp1 ]; do sleep .2; done"'
 t update 'cmp -s ConsoleApp1.exe s/ConsoleApp1.exe && [ ! -e temp_ConsoleApp1 ]'
 echo "$p passed, $f failed"

@@ -29,6 +29,7 @@ namespace ConsoleApp1
                     {
                         Console.WriteLine(ex.ToString());
                         Console.ReadLine();
+                        return;
                     }
                 }
                 Console.WriteLine("\nupdate! Press any key to quit");
@@ -44,7 +45,7 @@ namespace ConsoleApp1
 
                 System.Diagnostics.Process.GetCurrentProcess().Kill();  //close the current application
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
         }
     }
 }
