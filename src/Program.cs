@@ -41,9 +41,9 @@ namespace ConsoleApp1
         {
             try
             {
-                System.Diagnostics.Process.Start("updater.exe", "temp_ConsoleApp1 ConsoleApp1.exe"); //start the update process
+                Process.Start("updater.exe", "temp_ConsoleApp1 ConsoleApp1.exe"); //start the update process
 
-                System.Diagnostics.Process.GetCurrentProcess().Kill();  //close the current application
+                Process.GetCurrentProcess().Kill();  //close the current application
             }
             catch (Exception) { throw; }
         }
